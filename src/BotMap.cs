@@ -109,14 +109,21 @@ public class BotMap : MonoBehaviour
         int y = dot.y;
 
         // Diagonals count as one step, so a cell 2 columns and 1 row from a seed gets value 2.
-        MarkDot(botDotMap[x + 1, y], dot.value + 1);
-        MarkDot(botDotMap[x + 1, y + 1], dot.value + 1);
-        MarkDot(botDotMap[x + 1, y - 1], dot.value + 1);
-        MarkDot(botDotMap[x, y + 1], dot.value + 1);
-        MarkDot(botDotMap[x, y - 1], dot.value + 1);
-        MarkDot(botDotMap[x - 1, y + 1], dot.value + 1);
-        MarkDot(botDotMap[x - 1, y], dot.value + 1);
-        MarkDot(botDotMap[x - 1, y - 1], dot.value + 1);
+        MarkDot(GetBotDot(x + 1, y), dot.value + 1);
+        MarkDot(GetBotDot(x + 1, y + 1), dot.value + 1);
+        MarkDot(GetBotDot(x + 1, y - 1), dot.value + 1);
+        MarkDot(GetBotDot(x, y + 1), dot.value + 1);
+        MarkDot(GetBotDot(x, y - 1), dot.value + 1);
+        MarkDot(GetBotDot(x - 1, y + 1), dot.value + 1);
+        MarkDot(GetBotDot(x - 1, y), dot.value + 1);
+        MarkDot(GetBotDot(x - 1, y - 1), dot.value + 1);
+    }
+
+    BotDot GetBotDot(int x, int y)
+    {
+        // Outside the map there is no neighbour: MarkDot passes over null.
+        if (x < 0 || y < 0 || x >= realMap.xlen || y >= realMap.ylen) { return null; }
+        return botDotMap[x, y];
     }
 
     void MarkDot(BotDot dot, int value)

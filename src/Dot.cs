@@ -1,0 +1,5 @@
+public class Dot
+{
+    public bool is_finish;
+    public CurentState curentS;
+}
