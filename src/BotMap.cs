@@ -78,8 +78,8 @@ public class BotMap : MonoBehaviour
     void MarkRec(int val)
     {
         // Stops once the zeros left are no more than the seeds, so every other cell has a
-        // distance.
-        if(GetZeroNum() <= nulls_count) { return; }
+        // distance, or once the last pass reached no cell, as no other cell can be reached.
+        if(GetZeroNum() <= nulls_count || GetKeysWithValue(val).Count == 0) { return; }
         BotDot[] dots = GetKeysWithValue(val).ToArray();
         for (int i = 0; i < dots.Length; i++)
         {

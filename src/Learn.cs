@@ -41,7 +41,7 @@ public class Learn : MonoBehaviour
         {
             // index starts at 1: blocks[0] is taken as already shown, and each round end swaps in
             // the next panel.
-            if (index < blocks.Length - 1)
+            if (index < blocks.Length)
             {
                 manager.player1.pause = false;
                 manager.StopGame();

@@ -20,6 +20,9 @@ public class GameTests
         MonoBehaviour.RunFrame();
         Assert.Same(marked, botMap.botDotMap);
         Assert.Empty(log.ToString());
+        Program.MakeLevel(new[] { "..", ".." });
+        MonoBehaviour.RunFrame();
+        Assert.Equal("0   0   \n0   0   \n", log.ToString());
     }
 
     [Fact]
@@ -40,6 +43,11 @@ public class GameTests
         Assert.False(learn.manager.goEnded);
         Assert.False(learn.blocks[0].activeSelf);
         Assert.True(learn.blocks[1].activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("Learning"));
+
+        learn.manager.goEnded = true;
+        MonoBehaviour.RunFrame();
+        Assert.True(learn.blocks[2].activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("Learning"));
 
         learn.manager.goEnded = true;
