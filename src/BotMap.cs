@@ -78,9 +78,11 @@ public class BotMap : MonoBehaviour
     void MarkRec(int val)
     {
         // Stops once the zeros left are no more than the seeds, so every other cell has a
-        // distance, or once the last pass reached no cell, as no other cell can be reached.
-        if(GetZeroNum() <= nulls_count || GetKeysWithValue(val).Count == 0) { return; }
+        // distance.
+        if(GetZeroNum() <= nulls_count) { return; }
         BotDot[] dots = GetKeysWithValue(val).ToArray();
+        // No cell got val in the last pass, so the zeros left can't be reached.
+        if (dots.Length == 0) { return; }
         for (int i = 0; i < dots.Length; i++)
         {
             MarkNear(dots[i]);
