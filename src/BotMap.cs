@@ -80,7 +80,7 @@ public class BotMap : MonoBehaviour
         // Stops once the zeros left are no more than the seeds, so every other cell has a
         // distance.
         if(GetZeroNum() <= nulls_count) { return; }
-        BotDot[] dots = GetKeysWithValue(val).ToArray();
+        BotDot[] dots = GetDotsWithValue(val).ToArray();
         // No cell got val in the last pass, so the zeros left can't be reached.
         if (dots.Length == 0) { return; }
         for (int i = 0; i < dots.Length; i++)
@@ -90,20 +90,20 @@ public class BotMap : MonoBehaviour
         // Each pass spreads one ring outward from the cells that just got val.
         MarkRec(val + 1);
     }
-    List<BotDot> GetKeysWithValue(int value)
+    List<BotDot> GetDotsWithValue(int value)
     {
-        List<BotDot> foundKeys = new List<BotDot>();
+        List<BotDot> foundDots = new List<BotDot>();
         for (int y = 0; y < realMap.ylen; y++)
         {
             for (int x = 0; x < realMap.xlen; x++)
             {
                 if (botDotMap[x, y].value == value)
                 {
-                    foundKeys.Add(botDotMap[x, y]);
+                    foundDots.Add(botDotMap[x, y]);
                 }
             }
         }
-        return foundKeys;
+        return foundDots;
     }
     void MarkNear(BotDot dot)
     {
